@@ -52,7 +52,7 @@ public class iTween : MonoBehaviour {
 
 	public virtual void Update() {
 		elapsed += Engine.step;
-		float t = System.Math.Min(1, elapsed / time);
+		float t = elapsed >= time - 0.0001f ? 1 : elapsed / time;
 		float k = easetype == EaseType.easeOutQuad ? t * (2 - t) : easetype == EaseType.easeInBounce ? 1 - BounceOut(1 - t) : t;
 		Vector3 now = Value;
 		for (int i = 0; i < 3; i++)
