@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -111,5 +110,10 @@ public static class Escenes {
 	/// <summary>A rival of the row: 0, 1 (the middle one) or 2.</summary>
 	public static GameObject Malo(string fila, int i = 1) {
 		return Fila(fila).transform.children[1 + i].gameObject;
+	}
+
+	/// <summary>A rival's zone or its "Badplayer".</summary>
+	public static GameObject Zona(GameObject malo, string nom) {
+		return malo.transform.FindChild(nom).gameObject;
 	}
 }

@@ -50,8 +50,8 @@ public static class Program {
 		Toca(GameObject.Find("finZona"));
 		Toca(GameObject.Find("bonus"));
 		GameObject malo = Fila("fila_4", "vincEsquerra");
-		Toca(malo.transform.FindChild("estatAccio").gameObject);
-		Engine.Collide(perso.gameObject, malo.transform.FindChild("Badplayer").gameObject);
+		Toca(Escenes.Zona(malo, "estatAccio"));
+		Engine.Collide(perso.gameObject, Escenes.Zona(malo, "Badplayer"));
 		Engine.Run(1.6);
 		Toca(GameObject.Find("finZona"));
 		Toca(GameObject.Find("zonaTouchDown"));
@@ -72,7 +72,7 @@ public static class Program {
 		GameObject malo = Escenes.Malo(fila);
 		Toca(Escenes.Fila(fila).transform.FindChild("iniciozona").gameObject);
 		Engine.Run(0.5);
-		foreach (string zona in new[] { "zonaAnim", vinc, "zonaAccio" }) Toca(malo.transform.FindChild(zona).gameObject);
+		foreach (string zona in new[] { "zonaAnim", vinc, "zonaAccio" }) Toca(Escenes.Zona(malo, zona));
 		return malo;
 	}
 }

@@ -79,19 +79,19 @@ public class JocTests : Prova {
 		Engine.Run(0.5);
 		Assert.True(fila.transform.position.z < z - 20);
 
-		Program.Toca(Zona(malo, "zonaAnim"));
+		Program.Toca(Escenes.Zona(malo, "zonaAnim"));
 		Assert.Equal("choque", bad.animation.playing);
 		Assert.Equal(new[] { "correr" }, bad.animation.queued);
 		Assert.Equal("choque", perso.caracterAnim.animation.playing);
 
-		Program.Toca(Zona(malo, "zonaAccio"));
+		Program.Toca(Escenes.Zona(malo, "zonaAccio"));
 		Engine.Frame();
 		Assert.Same(malo, perso.rivalActiu);
 		Assert.Equal(180, bad.rotation.y);
 		Assert.False(bad.collider.isTrigger);
 		Assert.Equal(80, bad.rigidbody.mass);
 
-		Program.Toca(Zona(malo, "estatAccio"));
+		Program.Toca(Escenes.Zona(malo, "estatAccio"));
 		z = fila.transform.position.z;
 		Engine.Run(0.5);
 		Assert.Equal(z, fila.transform.position.z);
@@ -145,7 +145,7 @@ public class JocTests : Prova {
 		GameObject malo = Gira("fila_4");
 		Assert.False(perso.rotating);
 		Assert.Single(GA.API.Design.sent);
-		Program.Toca(Zona(malo, "estatAccio"));
+		Program.Toca(Escenes.Zona(malo, "estatAccio"));
 		Assert.False(Control().rotar_sp.activeSelf);
 	}
 
@@ -165,8 +165,8 @@ public class JocTests : Prova {
 	/// <summary>The runner reaches a row from the left, passes its action state and meets its rival.</summary>
 	static GameObject Xoca(string fila) {
 		GameObject malo = Program.Fila(fila, "vincEsquerra");
-		Program.Toca(Zona(malo, "estatAccio"));
-		Engine.Collide(GameObject.Find("caracter_cont"), Zona(malo, "Badplayer"));
+		Program.Toca(Escenes.Zona(malo, "estatAccio"));
+		Engine.Collide(GameObject.Find("caracter_cont"), Escenes.Zona(malo, "Badplayer"));
 		return malo;
 	}
 
@@ -239,7 +239,7 @@ public class JocTests : Prova {
 		GameObject malo = Xoca("fila_1");
 		Assert.Empty(MiniJuegos.sent);
 		Transform bad = malo.transform.FindChild("Badplayer");
-		Program.Toca(Zona(malo, "zonaAnim"));
+		Program.Toca(Escenes.Zona(malo, "zonaAnim"));
 		Engine.Run(0.52);
 		Assert.Equal("Celebration", bad.animation.playing);
 		Engine.Collide(perso.gameObject, bad.gameObject);

@@ -20,8 +20,4 @@ public class Prova {
 	protected static control_script Control() {
 		return GameObject.Find("inGameController").GetComponent<control_script>();
 	}
-
-	protected static GameObject Zona(GameObject malo, string nom) {
-		return malo.transform.FindChild(nom).gameObject;
-	}
 }
