@@ -18,7 +18,7 @@ public static class Program {
 	static void Menu() {
 		menu0Ops menu = Escenes.Menu();
 		Engine.Frame();
-		Debug.Log("music button sprite " + menu.nota_bt.GetComponent<tk2dSprite>().spriteId + ", options shown " + menu.OptionsCont.activeSelf);
+		Debug.Log("loading shown " + menu.cargaObj.activeSelf + ", music button sprite " + menu.nota_bt.GetComponent<tk2dSprite>().spriteId + ", options shown " + menu.OptionsCont.activeSelf);
 		menu.activaOps();
 		Debug.Log("options shown " + menu.OptionsCont.activeSelf);
 		menu.desactivaOps();

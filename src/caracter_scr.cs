@@ -915,7 +915,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
         inmune = false;
         rotarBoolDret = false;
         rotarBoolEsq = false;
-        rotandoFalso = true;
+        rotandoFalso = false;
     }
     
     //Function: getRotarBool

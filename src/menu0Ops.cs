@@ -19,8 +19,8 @@ public class menu0Ops : MonoBehaviour {
 
 		
 			cargaObj = GameObject.Find("Fondo_carga");
-			// The loading background is shown as the menu starts.
-			cargaObj.transform.active = true;
+			// The loading background is hidden as the menu starts.
+			cargaObj.transform.active = false;
 
 		OptionsCont = GameObject.Find("opcionsCont");
 		

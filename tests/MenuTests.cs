@@ -10,7 +10,7 @@ public class MenuTests : Prova {
 		main.ingame = true;
 		main.soundState = false;
 		Engine.Frame();
-		Assert.True(menu.cargaObj.activeSelf);
+		Assert.False(menu.cargaObj.activeSelf);
 		Assert.False(main.ingame);
 		Assert.Equal(0, menu.nota_bt.GetComponent<tk2dSprite>().spriteId);
 		Assert.Equal(1, menu.sound_bt.GetComponent<tk2dSprite>().spriteId);
