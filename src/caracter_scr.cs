@@ -55,23 +55,23 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual global::System.Collections.IEnumerator Start() {
         tempsTravelling = 3;
-        ingameObj = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("inGameController")));
-        tornado_sp = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("tornado_sp")));
-        winner_snd = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("winner_snd")));
-        tornadoSound = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("tornado_snd")));
-        recepcio_snd = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("recepcio_snd")));
-        scenariObj = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("scenario")));
-        fallo_snd = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("fallar_snd")));
-        pilota_suelta = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("pilota_suelta")));
-        publicTouchDown_snd = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("gentTouchDown_snd")));
-        ((UnityEngine.Component)pilota_suelta.transform).gameObject.SetActive(false);
+        ingameObj = UnityEngine.GameObject.Find("inGameController");
+        tornado_sp = UnityEngine.GameObject.Find("tornado_sp");
+        winner_snd = UnityEngine.GameObject.Find("winner_snd");
+        tornadoSound = UnityEngine.GameObject.Find("tornado_snd");
+        recepcio_snd = UnityEngine.GameObject.Find("recepcio_snd");
+        scenariObj = UnityEngine.GameObject.Find("scenario");
+        fallo_snd = UnityEngine.GameObject.Find("fallar_snd");
+        pilota_suelta = UnityEngine.GameObject.Find("pilota_suelta");
+        publicTouchDown_snd = UnityEngine.GameObject.Find("gentTouchDown_snd");
+        pilota_suelta.SetActive(false);
         // Spin and destroyer sprites start scaled to 0.001 rather than 0 so iTween.ScaleTo in
         // tornadoTxt/destruttoreTxt can grow them back to 1 from a non-degenerate scale.
         tornado_sp.transform.localScale = new UnityEngine.Vector3(0.001f, 0.001f, 0.001f);
-        destruttore_sp = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("destructor_sp")));
+        destruttore_sp = UnityEngine.GameObject.Find("destructor_sp");
         destruttore_sp.transform.localScale = new UnityEngine.Vector3(0.001f, 0.001f, 0.001f);
-        pilotaOjb = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("pilota")));
-        camer = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("cam")));
+        pilotaOjb = UnityEngine.GameObject.Find("pilota");
+        camer = UnityEngine.GameObject.Find("cam");
         iTween.MoveTo(camer, new global::Boo.Lang.Hash() {
             {
                 "y",
@@ -95,43 +95,43 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
             }
         }
         );
-        DustParticles = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("DustParticles")));
+        DustParticles = UnityEngine.GameObject.Find("DustParticles");
         UnityEngine.Vector3 angles = new UnityEngine.Vector3(25, 0, 0);
         iTween.RotateTo(camer, iTween.Hash("rotation", angles, "easetype", iTween.EaseType.linear, "time", tempsTravelling));
         firstDolent = true;
         saltant = false;
-        persoObj = ((UnityEngine.GameObject)(this.gameObject));
+        persoObj = this.gameObject;
         clicable = true;
         mort = false;
-        caracterAnim = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("caracter")));
+        caracterAnim = UnityEngine.GameObject.Find("caracter");
         fuerzaGiro = 10000;
         velTornada = 2;
         numBonus = 1;
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).bonusAgafats = numBonus;
+        ingameObj.GetComponent<control_script>().bonusAgafats = numBonus;
         dinsZonaAccio = false;
-        marcador = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("Marcador")));
-        pantallaVideo = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("video")));
-        animatedSprite = ((tk2dSpriteAnimator)(((UnityEngine.Component)pantallaVideo.GetComponent(((global::System.Type)(typeof(tk2dSpriteAnimator)))))).GetComponent(typeof(tk2dSpriteAnimator)));
+        marcador = UnityEngine.GameObject.Find("Marcador");
+        pantallaVideo = UnityEngine.GameObject.Find("video");
+        animatedSprite = pantallaVideo.GetComponent<tk2dSpriteAnimator>();
         // The held ball stays hidden during the camera travel and reappears together with the
         // "Pilla_bola" catch animation.
         pilotaOjb.renderer.enabled = false;
         // Fires 0.3 s before the camera travel ends, so with tempsTravelling = 3 the run sounds
         // start at 2.7 s and overlap the end of the move.
         yield return new UnityEngine.WaitForSeconds(((float)(tempsTravelling - 0.3f)));
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).inicioSoundCorrer();
+        ingameObj.GetComponent<control_script>().inicioSoundCorrer();
         pilotaOjb.renderer.enabled = true;
         caracterAnim.animation.CrossFade("Pilla_bola");
         caracterAnim.animation.CrossFadeQueued("correr");
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        ((camFollow)(((UnityEngine.Component)camer.GetComponent(((global::System.Type)(typeof(camFollow)))))).GetComponent(typeof(camFollow))).enabled = true;
+        camer.GetComponent<camFollow>().enabled = true;
         // velocitat is never assigned in this file, so it must come from the Inspector; a value of
         // 0 leaves the runner standing still.
         persoObj.rigidbody.velocity = new UnityEngine.Vector3(0, 0, ((float)(velocitat)));
         // Until this is set Update ignores all input and the centring drift.
         iniciar = true;
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).ponPause();
+        ingameObj.GetComponent<control_script>().ponPause();
         yield return new UnityEngine.WaitForSeconds(0.55f);
-        ((UnityEngine.AudioSource)(((UnityEngine.Component)recepcio_snd.GetComponent(((global::System.Type)(typeof(UnityEngine.AudioSource)))))).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+        recepcio_snd.GetComponent<UnityEngine.AudioSource>().Play();
     }
     
     public virtual void Update() {
@@ -139,7 +139,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
             if ((iniciar == true)) {
                 // numBonus is refreshed from the controller every frame, so bonuses picked up or
                 // spent through control_script are seen on the next Update.
-                numBonus = ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).getBonus();
+                numBonus = ingameObj.GetComponent<control_script>().getBonus();
                 // foraBool blocks steering for 0.35 s after bumping the "fora" boundary (see
                 // OnCollisionEnter); clicable becomes false for good once pararPlayer runs.
                 if (((clicable == true) && (foraBool == false))) {
@@ -162,7 +162,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                             // anularClicRotar clears it and hides the prompt.
                             if ((mostrantSpriteGiro == false)) {
                                 mostrantSpriteGiro = true;
-                                ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).mostraRotar();
+                                ingameObj.GetComponent<control_script>().mostraRotar();
                             }
                             if (UnityEngine.Input.GetKeyDown("space")) {
                                 UnityEngine.Debug.Log(("PICAR ROTAR tinc bonus?" + giroBonusBool));
@@ -174,23 +174,22 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                                     if ((rotandoFalso == true)) {
                                         iTween.Stop(persoObj);
                                     }
-                                    UnityEngine.GameObject gmObj = null;
                                     // rivalActiu must have been set through setRivalActiu before
                                     // the press, and it needs a child named "Badplayer"; otherwise
                                     // this throws.
-                                    gmObj = ((UnityEngine.GameObject)(((UnityEngine.Component)rivalActiu.transform.FindChild("Badplayer")).gameObject));
+                                    UnityEngine.GameObject gmObj = rivalActiu.transform.FindChild("Badplayer").gameObject;
                                     // Turning the rival's collider into a trigger and removing its
                                     // rigidbody lets the runner pass through it instead of
                                     // bouncing off.
                                     gmObj.collider.isTrigger = true;
-                                    ((malos_scr)(((UnityEngine.Component)rivalActiu.GetComponent(((global::System.Type)(typeof(malos_scr)))))).GetComponent(typeof(malos_scr))).removeRigibody();
+                                    rivalActiu.GetComponent<malos_scr>().removeRigibody();
                                     rotating = true;
                                     UnityEngine.Debug.Log("ROTANDO");
                                     // Achievements are counted before rotacionesLogro changes: the
                                     // first spin unlocks one, the third another.
                                     this.logroRotar();
-                                    GA.API.Design.NewEvent((("Rotando:" + ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).partitActual)));
-                                    ((UnityEngine.AudioSource)(((UnityEngine.Component)tornadoSound.GetComponent(((global::System.Type)(typeof(UnityEngine.AudioSource)))))).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+                                    GA.API.Design.NewEvent("Rotando:" + ingameObj.GetComponent<control_script>().partitActual);
+                                    tornadoSound.GetComponent<UnityEngine.AudioSource>().Play();
                                     // TrampaKeyClicada turns off the centring drift in the else
                                     // branch below until resetPerso, so the sideways push below is
                                     // not pulled back to the centre line.
@@ -219,9 +218,8 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                                             }
                                         }
                                         );
-                                        float auxx = persoObj.rigidbody.velocity.x + 25;
                                         UnityEngine.Vector3 auxxx = persoObj.rigidbody.velocity;
-                                        auxxx.x = auxx;
+                                        auxxx.x += 25;
                                         persoObj.rigidbody.velocity = auxxx;
                                     }
                                     else if (rotarBoolEsq) {
@@ -240,12 +238,11 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                                             }
                                         }
                                         );
-                                        float auxx = persoObj.rigidbody.velocity.x - 25;
                                         UnityEngine.Vector3 auxxx = persoObj.rigidbody.velocity;
-                                        auxxx.x = auxx;
+                                        auxxx.x -= 25;
                                         persoObj.rigidbody.velocity = auxxx;
                                     }
-                                    ((UnityEngine.Component)DustParticles.transform).gameObject.SetActive(false);
+                                    DustParticles.SetActive(false);
                                     StartCoroutine(this.reActiveDust());
                                 }
                             }
@@ -257,7 +254,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                                     // mortPerson can stop it.
                                     rotandoFalso = true;
                                     this.gastaBonus();
-                                    ((UnityEngine.Component)DustParticles.transform).gameObject.SetActive(false);
+                                    DustParticles.SetActive(false);
                                     StartCoroutine(this.reActiveDust());
                                     iTween.RotateAdd(persoObj, new global::Boo.Lang.Hash() {
                                         {
@@ -281,15 +278,13 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                     else if ((TrampaKeyClicada == false)) {
                         // Exactly x == 0 takes neither branch, so no drift is added there.
                         if ((persoObj.transform.position.x > 0)) {
-                            double velXQueda = (persoObj.rigidbody.velocity.x - velTornada);
                             UnityEngine.Vector3 velXQueda2 = persoObj.rigidbody.velocity;
-                            velXQueda2.x = ((float)(velXQueda));
+                            velXQueda2.x = (float)(velXQueda2.x - velTornada);
                             persoObj.rigidbody.velocity = velXQueda2;
                         }
                         else if ((persoObj.transform.position.x < 0)) {
-                            double velXQuedaa = (persoObj.rigidbody.velocity.x + velTornada);
                             UnityEngine.Vector3 velXQueda2a = persoObj.rigidbody.velocity;
-                            velXQueda2a.x = ((float)(velXQuedaa));
+                            velXQueda2a.x = (float)(velXQueda2a.x + velTornada);
                             persoObj.rigidbody.velocity = velXQueda2a;
                         }
                         // Inside the band -2 < x < 2 the runner is snapped to x = 0, its x speed
@@ -297,17 +292,14 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
                         // back and forth.
                         if ((persoObj.transform.position.x < 2)) {
                             if ((persoObj.transform.position.x > -2)) {
-                                int posX = 0;
                                 UnityEngine.Vector3 posX2 = persoObj.transform.position;
-                                posX2.x = ((float)(posX));
+                                posX2.x = 0;
                                 persoObj.transform.position = posX2;
-                                int velAuxX = 0;
                                 UnityEngine.Vector3 velAuxX2a = persoObj.rigidbody.velocity;
-                                velAuxX2a.x = ((float)(velAuxX));
+                                velAuxX2a.x = 0;
                                 persoObj.rigidbody.velocity = velAuxX2a;
-                                double velAux = velocitat;
                                 UnityEngine.Vector3 velAux2 = persoObj.rigidbody.velocity;
-                                velAux2.z = ((float)(velAux));
+                                velAux2.z = (float)velocitat;
                                 persoObj.rigidbody.velocity = velAux2;
                             }
                         }
@@ -456,18 +448,17 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     //Function: setRivalActiu
     //Description: Estableix el rival actiu davant per rotar
     public virtual void setRivalActiu(UnityEngine.GameObject ob) {
-        rivalActiu = ((UnityEngine.GameObject)(ob));
+        rivalActiu = ob;
     }
     
     //Function: OnCollisionEnter
     //Description: Comprova les colisions amd els objectes
     public virtual global::System.Collections.IEnumerator OnCollisionEnter(UnityEngine.Collision collision) {
         // Ignored once mort is set, so a caught or out runner is not moved forward again.
-        if ((((UnityEngine.Object)(collision.gameObject.transform)).name == "fora")) {
+        if (collision.gameObject.transform.name == "fora") {
             if ((mort == false)) {
-                double v = velocitat;
                 UnityEngine.Vector3 r = persoObj.rigidbody.velocity;
-                r.z = ((float)(v));
+                r.z = (float)velocitat;
                 persoObj.rigidbody.velocity = r;
                 foraBool = true;
                 UnityEngine.Debug.Log("NO POTS");
@@ -484,42 +475,41 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
         if (mort == false) {
             // A "fora" trigger ends the run, unlike the "fora" collision in OnCollisionEnter,
             // which only bounces.
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "fora")) {
+            if (other.gameObject.transform.name == "fora") {
                 foraPerson();
             }
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "bonus")) {
+            if (other.gameObject.transform.name == "bonus") {
                 UnityEngine.GameObject bnsSnd = UnityEngine.GameObject.Find("bonus_snd");
-                ((UnityEngine.AudioSource)(((UnityEngine.Component)bnsSnd.GetComponent(((global::System.Type)(typeof(UnityEngine.AudioSource)))))).GetComponent(typeof(UnityEngine.AudioSource))).Play();
-                ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).setBonus();
-                ((UnityEngine.Component)other.gameObject.transform).gameObject.SetActive(false);
+                bnsSnd.GetComponent<UnityEngine.AudioSource>().Play();
+                ingameObj.GetComponent<control_script>().setBonus();
+                other.gameObject.SetActive(false);
             }
             // End of a row's zone: forward speed is restored and per-row state is reset, allowing
             // a new spin at the next row.
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "finZona")) {
-                double v = velocitat;
+            if (other.gameObject.transform.name == "finZona") {
                 UnityEngine.Vector3 r = persoObj.rigidbody.velocity;
-                r.z = ((float)(v));
+                r.z = (float)velocitat;
                 persoObj.rigidbody.velocity = r;
                 UnityEngine.Debug.Log("FIN ZONA");
                 resetPerso();
             }
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "iniciozona")) {
+            if (other.gameObject.transform.name == "iniciozona") {
                 // The "iniciozona" trigger must be a child of the row; the parent row is moved,
                 // and pararFila later stops that same row.
-                FilaMoure = ((UnityEngine.GameObject)(((UnityEngine.Component)other.transform.parent).gameObject));
+                FilaMoure = other.transform.parent.gameObject;
                 moureFila(FilaMoure);
-                UnityEngine.Debug.Log(("INICI ZONA " + ((UnityEngine.Object)(FilaMoure.transform)).name));
+                UnityEngine.Debug.Log("INICI ZONA " + FilaMoure.transform.name);
             }
             // zonaTouchDown may fire more than once if re-entered; each entry starts another
             // jocPassat.
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "zonaTouchDown")) {
+            if (other.gameObject.transform.name == "zonaTouchDown") {
                 StartCoroutine(jocPassat());
                 UnityEngine.Debug.Log("zonaTouchDown");
             }
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "rotar_col_dreta")) {
+            if (other.gameObject.transform.name == "rotar_col_dreta") {
                 rotarBoolDret = true;
             }
-            if ((((UnityEngine.Object)(((UnityEngine.Component)other).gameObject.transform)).name == "rotar_col_esq")) {
+            if (other.gameObject.transform.name == "rotar_col_esq") {
                 rotarBoolEsq = true;
             }
         }
@@ -594,17 +584,16 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
         }
         // mort is set before anything else so the triggers and collisions after this are ignored.
         mort = true;
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).ganadoOque(false);
+        ingameObj.GetComponent<control_script>().ganadoOque(false);
         pararPlayer();
         caracterAnim.animation.CrossFade("caiguda");
         ferRiureFila();
-        GA.API.Design.NewEvent((("PartidaPerdida:" + ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).partitActual)));
-        UnityEngine.GameObject animMalo = null;
+        GA.API.Design.NewEvent("PartidaPerdida:" + ingameObj.GetComponent<control_script>().partitActual);
         // Reads the active rival's "Badplayer" now; rivalActiu must be set or this, and
         // ferRiureFila before it, throw.
-        animMalo = ((UnityEngine.GameObject)(((UnityEngine.Component)rivalActiu.transform.FindChild("Badplayer")).gameObject));
-        ((camFollow)(((UnityEngine.Component)camer.GetComponent(((global::System.Type)(typeof(camFollow)))))).GetComponent(typeof(camFollow))).removeMe();
-        ((UnityEngine.AudioSource)(((UnityEngine.Component)fallo_snd.GetComponent(((global::System.Type)(typeof(UnityEngine.AudioSource)))))).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+        UnityEngine.GameObject animMalo = rivalActiu.transform.FindChild("Badplayer").gameObject;
+        camer.GetComponent<camFollow>().removeMe();
+        fallo_snd.GetComponent<UnityEngine.AudioSource>().Play();
         UnityEngine.Debug.Log("MUERTO ");
         // Computed before the waits so the camera target is where the scoreboard was when the
         // runner fell.
@@ -654,9 +643,9 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
         yield return new UnityEngine.WaitForSeconds(0.3f);
         animatedSprite.Play(animatedSprite.Library.GetClipByName("placaje"));
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).finalTouchDown();
+        ingameObj.GetComponent<control_script>().finalTouchDown();
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        ((UnityEngine.Component)DustParticles.transform).gameObject.SetActive(false);
+        DustParticles.SetActive(false);
     }
 
     /// <summary>
@@ -664,20 +653,13 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     /// skipped.
     /// </summary>
     public virtual void ferRiureFila() {
-        UnityEngine.GameObject filaObj = null;
-        filaObj = ((UnityEngine.GameObject)(((UnityEngine.Component)rivalActiu.transform.parent).gameObject));
-        UnityEngine.Debug.Log(("RIU FILA " + ((UnityEngine.Object)(filaObj.transform)).name));
-        {
-            // Iterates the row's direct children only.
-            global::System.Collections.IEnumerator tempEnum3 = global::UnityScript.Lang.UnityRuntimeServices.GetEnumerator(((UnityEngine.Transform)(filaObj.transform)));
-            while (tempEnum3.MoveNext()) {
-                UnityEngine.Transform rivalItem = ((UnityEngine.Transform)(tempEnum3.Current));
-                {
-                    if ((((UnityEngine.Object)(((UnityEngine.Component)rivalItem).gameObject.transform)).name == "malo")) {
-                        UnityEngine.Transform seleccionat = ((UnityEngine.Transform)(((UnityEngine.Component)rivalItem).gameObject.transform.FindChild("Badplayer")));
-                        ((UnityEngine.Component)seleccionat).animation.CrossFade("risa");
-                    }
-                }
+        UnityEngine.GameObject filaObj = rivalActiu.transform.parent.gameObject;
+        UnityEngine.Debug.Log("RIU FILA " + filaObj.transform.name);
+        // Iterates the row's direct children only.
+        foreach (UnityEngine.Transform rivalItem in filaObj.transform) {
+            if (rivalItem.name == "malo") {
+                UnityEngine.Transform seleccionat = rivalItem.FindChild("Badplayer");
+                seleccionat.animation.CrossFade("risa");
             }
         }
         LogroYardaMaldita(filaObj);
@@ -686,11 +668,9 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     //Function: LogroYardaMaldita
     //Description: Comprova si la fila es la fila_8 del modul actual per desbloquejar logro
     public virtual void LogroYardaMaldita(UnityEngine.GameObject filaObj) {
-        UnityEngine.GameObject moduleObj = null;
-        UnityEngine.GameObject bigModspriteObj = null;
-        bigModspriteObj = ((UnityEngine.GameObject)(((UnityEngine.Component)filaObj.transform.parent).gameObject));
-        moduleObj = ((UnityEngine.GameObject)(((UnityEngine.Component)bigModspriteObj.transform.parent).gameObject));
-        double numTerres = ((scenario_Constructor)(((UnityEngine.Component)scenariObj.GetComponent(((global::System.Type)(typeof(scenario_Constructor)))))).GetComponent(typeof(scenario_Constructor))).numTerres;
+        UnityEngine.GameObject bigModspriteObj = filaObj.transform.parent.gameObject;
+        UnityEngine.GameObject moduleObj = bigModspriteObj.transform.parent.gameObject;
+        double numTerres = scenariObj.GetComponent<scenario_Constructor>().numTerres;
         string nomModul = null;
         // For any other numTerres nomModul stays null and the name comparison cannot match.
         if ((numTerres == 1)) {
@@ -702,7 +682,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
         else if ((numTerres == 3)) {
             nomModul = "modul2";
         }
-        if ((((((UnityEngine.Object)(bigModspriteObj.transform)).name == "fila_8") && (((UnityEngine.Object)(moduleObj.transform)).name == nomModul)))) {
+        if (bigModspriteObj.transform.name == "fila_8" && moduleObj.transform.name == nomModul) {
             UnityEngine.Debug.Log("unlock_la_yarda_maldita");
             global::MiniJuegos.Stat("unlock_la_yarda_maldita", 1);
         }
@@ -737,7 +717,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     //Function: gastaBonus
     //Description: Comuniquem als controladors que hem gastat el bonus
     public virtual void gastaBonus() {
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).wasteBonus();
+        ingameObj.GetComponent<control_script>().wasteBonus();
     }
     
     //Function: getInmunidad
@@ -750,20 +730,13 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     //Description: Fa la fila inmune desactivant els rivals i els seus colliders
     public virtual void inmunidad() {
         inmune = true;
-        UnityEngine.GameObject filaObj = null;
-        filaObj = ((UnityEngine.GameObject)(((UnityEngine.Component)rivalActiu.transform.parent).gameObject));
-        UnityEngine.Debug.Log(("inmunidad FILA " + ((UnityEngine.Object)(filaObj.transform)).name));
-        {
-            global::System.Collections.IEnumerator tempEnum4 = global::UnityScript.Lang.UnityRuntimeServices.GetEnumerator(((UnityEngine.Transform)(filaObj.transform)));
-            while (tempEnum4.MoveNext()) {
-                UnityEngine.Transform rivalItem = ((UnityEngine.Transform)(tempEnum4.Current));
-                {
-                    if ((((UnityEngine.Object)(((UnityEngine.Component)rivalItem).gameObject.transform)).name == "malo")) {
-                        ((malos_scr)(((UnityEngine.Component)rivalItem.GetComponent(((global::System.Type)(typeof(malos_scr)))))).GetComponent(typeof(malos_scr))).noActivo();
-                        UnityEngine.GameObject malo = ((UnityEngine.GameObject)(((UnityEngine.Component)((UnityEngine.Component)rivalItem).gameObject.transform.FindChild("Badplayer")).gameObject));
-                        malo.collider.isTrigger = true;
-                    }
-                }
+        UnityEngine.GameObject filaObj = rivalActiu.transform.parent.gameObject;
+        UnityEngine.Debug.Log("inmunidad FILA " + filaObj.transform.name);
+        foreach (UnityEngine.Transform rivalItem in filaObj.transform) {
+            if (rivalItem.name == "malo") {
+                rivalItem.GetComponent<malos_scr>().noActivo();
+                UnityEngine.GameObject malo = rivalItem.FindChild("Badplayer").gameObject;
+                malo.collider.isTrigger = true;
             }
         }
     }
@@ -787,7 +760,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     //Description: S'executa quan el player arriba a la zona de touchdown
     public virtual global::System.Collections.IEnumerator jocPassat() {
         passat = true;
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).ganadoOque(true);
+        ingameObj.GetComponent<control_script>().ganadoOque(true);
         UnityEngine.Debug.Log("JUEGO PASADOOO");
         iTween.RotateAdd(persoObj, new global::Boo.Lang.Hash() {
             {
@@ -804,20 +777,20 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
             }
         }
         );
-        ((UnityEngine.AudioSource)(((UnityEngine.Component)publicTouchDown_snd.GetComponent(((global::System.Type)(typeof(UnityEngine.AudioSource)))))).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+        publicTouchDown_snd.GetComponent<UnityEngine.AudioSource>().Play();
         yield return new UnityEngine.WaitForSeconds(0.2f);
         this.pararPlayer();
         caracterAnim.animation.CrossFade("Celebration");
         yield return new UnityEngine.WaitForSeconds(0.1f);
-        ((UnityEngine.Component)persoObj.transform).collider.enabled = false;
+        persoObj.collider.enabled = false;
         yield return new UnityEngine.WaitForSeconds(0.7f);
         // After this, every rigidbody access on persoObj (pararPlayer, Update's steering) would
         // fail, so clicable must already be false, which pararPlayer above ensured.
         UnityEngine.Object.Destroy(persoObj.rigidbody);
         pilotaOjb.renderer.enabled = false;
-        ((UnityEngine.Component)pilota_suelta.transform).gameObject.SetActive(true);
+        pilota_suelta.SetActive(true);
         // Force in world axes: 250 sideways, 700 up and 200 forward.
-        pilota_suelta.rigidbody.AddForce(((float)(250)), ((float)(700)), ((float)(200)));
+        pilota_suelta.rigidbody.AddForce(250, 700, 200);
         UnityEngine.GameObject confeti = UnityEngine.GameObject.Find("particules_public");
         confeti.particleEmitter.emit = true;
         yield return new UnityEngine.WaitForSeconds(3.5f);
@@ -857,30 +830,28 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
             }
         }
         );
-        ((camFollow)(((UnityEngine.Component)camer.GetComponent(((global::System.Type)(typeof(camFollow)))))).GetComponent(typeof(camFollow))).removeMe();
-        ((SmoothLookAt)(((UnityEngine.Component)camer.GetComponent(((global::System.Type)(typeof(SmoothLookAt)))))).GetComponent(typeof(SmoothLookAt))).target = marcador.transform;
-        ((SmoothLookAt)(((UnityEngine.Component)camer.GetComponent(((global::System.Type)(typeof(SmoothLookAt)))))).GetComponent(typeof(SmoothLookAt))).enabled = true;
+        camer.GetComponent<camFollow>().removeMe();
+        camer.GetComponent<SmoothLookAt>().target = marcador.transform;
+        camer.GetComponent<SmoothLookAt>().enabled = true;
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        ((UnityEngine.AudioSource)(((UnityEngine.Component)winner_snd.GetComponent(((global::System.Type)(typeof(UnityEngine.AudioSource)))))).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+        winner_snd.GetComponent<UnityEngine.AudioSource>().Play();
         animatedSprite.Play(animatedSprite.Library.GetClipByName("touchdown"));
         yield return new UnityEngine.WaitForSeconds(0.2f);
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).finalTouchDown();
+        ingameObj.GetComponent<control_script>().finalTouchDown();
     }
     
     //Function: pararPlayer
     //Description: Para el mobiment del player en cas de mort o pasat la fila per baix
     public virtual void pararPlayer() {
-        int vAuxX = 0;
         UnityEngine.Vector3 vAuxXX = persoObj.rigidbody.velocity;
-        vAuxXX.x = ((float)(vAuxX));
+        vAuxXX.x = 0;
         persoObj.rigidbody.velocity = vAuxXX;
-        int vAux = 0;
         UnityEngine.Vector3 vAux2 = persoObj.rigidbody.velocity;
-        vAux2.z = ((float)(vAux));
+        vAux2.z = 0;
         persoObj.rigidbody.velocity = vAux2;
         clicable = false;
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).pararSoundsCorrer();
-        ((UnityEngine.Component)DustParticles.transform).gameObject.SetActive(false);
+        ingameObj.GetComponent<control_script>().pararSoundsCorrer();
+        DustParticles.SetActive(false);
     }
     
     //Function: setZonaAccio
@@ -900,7 +871,7 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     public virtual void anularClicRotar() {
         rotarBoolDret = false;
         rotarBoolEsq = false;
-        ((control_script)(((UnityEngine.Component)ingameObj.GetComponent(((global::System.Type)(typeof(control_script)))))).GetComponent(typeof(control_script))).amagaRotar();
+        ingameObj.GetComponent<control_script>().amagaRotar();
         mostrantSpriteGiro = false;
     }
     

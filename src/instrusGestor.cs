@@ -92,7 +92,6 @@ public class instrusGestor : MonoBehaviour
         tk2dSprite spritess;
         foreach (Transform transBol in bolitaCont.transform)
         {
-          spritess = null;
           spritess = transBol.GetComponent<tk2dSprite>();
           spritess.spriteId = spritess.GetSpriteIdByName("boletaInactiva");  
         }

@@ -76,9 +76,6 @@ public GameObject risas_snd;
 	
 	public virtual  IEnumerator collisionReciver (Collision collision,string nom){
 	
-		// Ok is always true, so the dead-state branch below only tests that mort is set.
-		var Ok = true;
-		
 		// Once mort is set, later hits from the player only queue the celebration animation
 		// instead of replaying the crash.
 		if (!mort){
@@ -165,7 +162,7 @@ public GameObject risas_snd;
 			
 		}else{
 		//TOQUE DE UN MUERTO:
-			if (collision.gameObject.transform.name == "caracter_cont" && mort==Ok){
+			if (collision.gameObject.transform.name == "caracter_cont" && mort){
 				
 					caracterAnim.animation.CrossFadeQueued("Celebration");
 					
@@ -233,7 +230,7 @@ public GameObject risas_snd;
 						
 					
 						
-						((maloLook)((MonoBehaviour)caracterAnim.GetComponent(typeof(maloLook)))).enabled = true;
+						((maloLook)caracterAnim.GetComponent(typeof(maloLook))).enabled = true;
 					
 						// A solid collider plus the added rigidbody make the opponent physically
 						// block the player inside the action zone.
