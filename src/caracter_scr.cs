@@ -1,4 +1,3 @@
-#pragma warning disable 162,218,219,414
 [global::System.SerializableAttribute()]
 public class caracter_scr : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject persoObj;
@@ -894,8 +893,4 @@ public class caracter_scr : UnityEngine.MonoBehaviour {
     public virtual bool getRotarBool() {
         return rotating;
     }
-    
-    public static void Main() {
-    }
 }
-#pragma warning restore 162,218,219,414

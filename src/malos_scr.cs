@@ -34,7 +34,6 @@ public GameObject risas_snd;
 
 
 	
-	//LISTO !! :)
 	public virtual void  Start (){
 		saltant = false;
 		
@@ -393,11 +392,6 @@ public GameObject risas_snd;
 		public virtual void noActivo (){
 		
 			noActivado = true;
-		
-		}
-		
-		
-		public virtual void Main (){
 		
 		}
 

@@ -14,7 +14,6 @@ public class menu0Ops : MonoBehaviour {
 	
 	public GameObject nota_bt,sound_bt;
 	
-	// LISTO ;)
 	public virtual void  Start (){
 
 		
@@ -54,12 +53,6 @@ public class menu0Ops : MonoBehaviour {
 	
 	public virtual void desactivaOps (){
 		OptionsCont.transform.active = false;
-	
-	}
-	
-
-	
-	public virtual void Main (){
 	
 	}
 
