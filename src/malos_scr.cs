@@ -161,7 +161,7 @@ public GameObject risas_snd;
 			
 		}else{
 		//TOQUE DE UN MUERTO:
-			if (collision.gameObject.transform.name == "caracter_cont" && mort){
+			if (collision.gameObject.transform.name == "caracter_cont"){
 				
 					caracterAnim.animation.CrossFadeQueued("Celebration");
 					
